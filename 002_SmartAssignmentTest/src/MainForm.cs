@@ -132,9 +132,13 @@ namespace SmartAssignmentTest
                 DialogResult ret = MessageBox.Show(this, message, "Save current project?", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                 if (ret == DialogResult.Yes)
                 {
-                    // Choosing Yes saves and then carries on closing even when the save fails or
-                    // its Save As dialog is cancelled, so the changes are still cleared below.
+                    // Choosing Yes saves first; when the save fails or its Save As dialog is
+                    // cancelled, the changes are still unsaved and the project stays open.
                     this.menuSave_Click(this, EventArgs.Empty);
+                    if (IsModified)
+                    {
+                        return false;
+                    }
                 }
                 else if (ret == DialogResult.Cancel)
                 {
