@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using SmartAssignment;
 using SmartAssignmentTest;
 using Xunit;
 
@@ -233,16 +234,17 @@ public class DialogTests
     public void LanguageMenuSwitchesTheDialogsOpenedAfterIt()
     {
         MainForm form = Gui.Start();
+        RecruitmentAssignment assignment = form.assignment;
         try
         {
             Gui.Menu(form, "frenchToolStripMenuItem");
-            Assert.Equal("Nom", Gui.Get<Label>(new SkillDialog(-1, ref form.assignment), "label1").Text);
+            Assert.Equal("Nom", Gui.Get<Label>(new SkillDialog(-1, ref assignment), "label1").Text);
         }
         finally
         {
             Gui.Menu(form, "englishdefaultToolStripMenuItem");
         }
-        Assert.Equal("Name", Gui.Get<Label>(new SkillDialog(-1, ref form.assignment), "label1").Text);
+        Assert.Equal("Name", Gui.Get<Label>(new SkillDialog(-1, ref assignment), "label1").Text);
         Gui.End(form);
     }
 }

@@ -55,8 +55,10 @@ static class Gui
         steps.Enqueue(step);
     }
 
-    /// <summary>Answers the next message box with the given button and keeps its text.</summary>
+    /// <summary>The text of the last message box answered.</summary>
     public static string Message;
+
+    /// <summary>Answers the next message box with the given button.</summary>
     public static void Answer(string button)
     {
         Expect(box =>
