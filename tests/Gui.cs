@@ -68,9 +68,16 @@ static class Gui
         });
     }
 
-    /// <summary>Types a path into the next file dialog and confirms it.</summary>
+    /// <summary>
+    /// Types a path into the next file dialog and confirms it. Mono's file dialog opens in the
+    /// folder it remembers from earlier runs, and refuses any path once that folder is gone, so
+    /// the remembered folder is first set to the file's own.
+    /// </summary>
     public static void ChooseFile(string path, string button)
     {
+        typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig")
+            .GetMethod("SetValue", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static)
+            .Invoke(null, new object[] { "FileDialog", "LastFolder", System.IO.Path.GetDirectoryName(path) });
         Expect(dialog =>
         {
             Find<ComboBox>(dialog, c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = path;
