@@ -41,19 +41,23 @@ public class DialogTests
     public void SkillDialogShowsTheModelsMessageAndStaysOpen()
     {
         MainForm form = Gui.Start();
-        bool stillOpen = false;
         Gui.Expect(f =>
         {
-            ((SkillDialog)f).SkillName = " ";
+            SkillDialog dialog = (SkillDialog)f;
+            dialog.SkillName = " ";
+            dialog.MaxNiveau = 5;
             Gui.Answer("OK");
-            Gui.Click(f, "btnOK");
-            stillOpen = f.Visible;
-            Gui.Click(f, "btnCancel");
+            Gui.Click(dialog, "btnOK");
+            // Mended once the dialog's own loop has gone round again after the message.
+            dialog.BeginInvoke((Action)(() => dialog.BeginInvoke((Action)delegate
+            {
+                dialog.SkillName = "C#";
+                Gui.Click(dialog, "btnOK");
+            })));
         });
         Gui.Click(form, "btnAddSkill");
-        Assert.True(stillOpen);
         Assert.Equal("skill name ' ' is invalid", Gui.Message);
-        Assert.Empty(form.assignment.GetAllSkills());
+        Assert.Equal(new[] { new[] { "0", "C#", "5" } }, Gui.Rows(form, "lvSkill"));
         Gui.End(form);
     }
 

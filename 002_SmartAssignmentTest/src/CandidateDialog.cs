@@ -117,12 +117,12 @@ namespace SmartAssignmentTest
 					assignment.SetCandidateName(CandidateId, CandidateName);
 					assignment.SetCandidatePriority(CandidateId, Priority);
 				}
+				this.DialogResult = DialogResult.OK;
 			}
 			catch (Exception exc)
 			{
 				// The model's message tells what is wrong; the dialog stays open to mend it.
 				MessageBox.Show(this, exc.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-				this.DialogResult = DialogResult.None;
 			}
 		}
 
@@ -178,7 +178,6 @@ namespace SmartAssignmentTest
 			this.btnRemove.UseVisualStyleBackColor = true;
 			this.btnRemove.Click += new EventHandler(btnRemove_Click);
 			resources.ApplyResources(this.btnOK, "btnOK");
-			this.btnOK.DialogResult = DialogResult.OK;
 			this.btnOK.Name = "btnOK";
 			this.btnOK.UseVisualStyleBackColor = true;
 			this.btnOK.Click += new EventHandler(btnOK_Click);

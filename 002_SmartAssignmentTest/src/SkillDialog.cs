@@ -76,12 +76,12 @@ namespace SmartAssignmentTest
 					assignment.SetSkillName(SkillId, SkillName);
 					assignment.SetSkillNiveauRange(SkillId, MinNiveau, MaxNiveau);
 				}
+				this.DialogResult = DialogResult.OK;
 			}
 			catch (Exception exc)
 			{
 				// The model's message tells what is wrong; the dialog stays open to mend it.
 				MessageBox.Show(this, exc.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-				this.DialogResult = DialogResult.None;
 			}
 		}
 
@@ -112,7 +112,6 @@ namespace SmartAssignmentTest
 			resources.ApplyResources(this.nudMaxNiveau, "nudMaxNiveau");
 			this.nudMaxNiveau.Name = "nudMaxNiveau";
 			resources.ApplyResources(this.btnOK, "btnOK");
-			this.btnOK.DialogResult = DialogResult.OK;
 			this.btnOK.Name = "btnOK";
 			this.btnOK.UseVisualStyleBackColor = true;
 			this.btnOK.Click += new EventHandler(btnOK_Click);
