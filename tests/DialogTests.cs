@@ -201,21 +201,23 @@ public class DialogTests
         MainForm form = Gui.Start();
         foreach (string list in new[] { "Candidate", "Position" })
         {
-            bool stillOpen = false;
             Gui.Expect(f =>
             {
-                Gui.Get<TextBox>(f, "txtName").Text = "";
+                TextBox name = Gui.Get<TextBox>(f, "txtName");
+                name.Text = "";
                 Gui.Answer("OK");
                 Gui.Click(f, "btnOK");
-                stillOpen = f.Visible;
-                Gui.Click(f, "btnCancel");
+                // Mended once the dialog's own loop has gone round again after the message.
+                f.BeginInvoke((Action)(() => f.BeginInvoke((Action)delegate
+                {
+                    name.Text = "Ann";
+                    Gui.Click(f, "btnOK");
+                })));
             });
             Gui.Click(form, "btnAdd" + list);
-            Assert.True(stillOpen);
             Assert.Equal(list.ToLower() + " name '' is invalid", Gui.Message);
+            Assert.Equal("Ann", Gui.Rows(form, "lv" + list)[0][1]);
         }
-        Assert.Empty(form.assignment.GetAllCandidates());
-        Assert.Empty(form.assignment.GetAllPositions());
         Gui.End(form);
     }
 
