@@ -48,12 +48,11 @@ public class DialogTests
             dialog.MaxNiveau = 5;
             Gui.Answer("OK");
             Gui.Click(dialog, "btnOK");
-            // Mended once the dialog's own loop has gone round again after the message.
-            dialog.BeginInvoke((Action)(() => dialog.BeginInvoke((Action)delegate
+            Gui.AfterLoop(dialog, delegate
             {
                 dialog.SkillName = "C#";
                 Gui.Click(dialog, "btnOK");
-            })));
+            });
         });
         Gui.Click(form, "btnAddSkill");
         Assert.Equal("skill name ' ' is invalid", Gui.Message);
@@ -207,12 +206,11 @@ public class DialogTests
                 name.Text = "";
                 Gui.Answer("OK");
                 Gui.Click(f, "btnOK");
-                // Mended once the dialog's own loop has gone round again after the message.
-                f.BeginInvoke((Action)(() => f.BeginInvoke((Action)delegate
+                Gui.AfterLoop(f, delegate
                 {
                     name.Text = "Ann";
                     Gui.Click(f, "btnOK");
-                })));
+                });
             });
             Gui.Click(form, "btnAdd" + list);
             Assert.Equal(list.ToLower() + " name '' is invalid", Gui.Message);

@@ -55,6 +55,15 @@ static class Gui
         steps.Enqueue(step);
     }
 
+    /// <summary>
+    /// Runs the action once the form's own loop has gone round again after a message box, past
+    /// the check where Mono closes a form whose DialogResult is set.
+    /// </summary>
+    public static void AfterLoop(Form form, Action action)
+    {
+        form.BeginInvoke((Action)(() => form.BeginInvoke(action)));
+    }
+
     /// <summary>The text of the last message box answered.</summary>
     public static string Message;
 
