@@ -138,6 +138,12 @@ public class DialogTests
         });
         Gui.Click(form, "btnModifyCandidate");
         Assert.Empty(form.assignment.GetAllCompetences(0));
+
+        // Any negative skill id asks for a new competence.
+        RecruitmentAssignment a = form.assignment;
+        Gui.Expect(c => Gui.Click(c, "btnOK"));
+        new CompetenceDialog(0, -2, new[] { 0 }, ref a).ShowDialog();
+        Assert.Equal(new[] { 0 }, a.GetAllCompetences(0));
         Gui.End(form);
     }
 

@@ -95,7 +95,7 @@ namespace SmartAssignmentTest
 
 		private void btnOK_Click(object sender, EventArgs e)
 		{
-			if (SkillId == -1)
+			if (SkillId < 0)
 			{// New Competence
 				int index = cmbSkill.SelectedIndex;
 				SkillId = index_skillId[index];

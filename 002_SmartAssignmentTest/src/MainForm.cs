@@ -26,6 +26,7 @@ namespace SmartAssignmentTest
             assignment.ClearSkills();
             assignment.ClearPositions();
             assignment.ClearCandidates();
+            lvAssignment.Items.Clear();
         }
 
         private void refreshAllList()
@@ -448,15 +449,16 @@ namespace SmartAssignmentTest
                         //Open file
                         XmlReaderSettings xmlReaderSettings = new XmlReaderSettings();
                         xmlReaderSettings.IgnoreWhitespace = true;
-                        // Any parse error in the file surfaces in the catch below, so the reader
-                        // is not closed when ReadXml throws.
-                        XmlReader xmlReader = XmlReader.Create(openDlg.FileName, xmlReaderSettings);
+                        // Any parse error in the file surfaces in the catch below; the using
+                        // block closes the reader first.
+                        using (XmlReader xmlReader = XmlReader.Create(openDlg.FileName, xmlReaderSettings))
+                        {
+                            // CloseCurrentFile has already emptied the assignment, so ReadXml fills
+                            // a blank model rather than merging into old data.
+                            assignment.ReadXml(xmlReader);
 
-                        // CloseCurrentFile has already emptied the assignment, so ReadXml fills a
-                        // blank model rather than merging into old data.
-                        assignment.ReadXml(xmlReader);
-
-                        xmlReader.Close();
+                            xmlReader.Close();
+                        }
 
                         //Reset values
                         FilePath = openDlg.FileName;
@@ -500,13 +502,15 @@ namespace SmartAssignmentTest
                     // The file is written as UTF-16 with tab indents and LF line ends; menuOpen
                     // reads it back with whitespace ignored, so the layout does not affect
                     // loading.
-                    System.Xml.XmlWriter writer = XmlWriter.Create(FilePath, xmlWriterSettings);
-                    writer.WriteStartDocument();
+                    using (System.Xml.XmlWriter writer = XmlWriter.Create(FilePath, xmlWriterSettings))
+                    {
+                        writer.WriteStartDocument();
 
-                    assignment.WriteXml(writer);
+                        assignment.WriteXml(writer);
 
-                    writer.WriteEndDocument();
-                    writer.Close();
+                        writer.WriteEndDocument();
+                        writer.Close();
+                    }
 
                     // The title loses its modified marker only once the writer has closed without
                     // an exception.
