@@ -712,7 +712,7 @@ namespace SmartAssignment
             {
                // Each cell holds the weighted conformity, a score where higher means a better fit,
                // even though the matrix is named costMatrix.
-               costMatrix[i][j] = (float)getWeightedConformity(candidateDic[candidateIds[i]], positionDic[positionIds[j]]);
+               costMatrix[i][j] = getWeightedConformity(candidateDic[candidateIds[i]], positionDic[positionIds[j]]);
             } // end for
          } // end for
 
@@ -818,8 +818,7 @@ namespace SmartAssignment
          writer.WriteAttributeString("count", skillDic.Count.ToString());
          foreach(KeyValuePair<int, Skill> item in skillDic)
          {
-            IXmlSerializable ixs = item.Value;
-            ixs.WriteXml(writer);
+            item.Value.WriteXml(writer);
          }
          writer.WriteEndElement();
 
@@ -827,8 +826,7 @@ namespace SmartAssignment
          writer.WriteAttributeString("count", positionDic.Count.ToString());
          foreach(KeyValuePair<int, Position> item in positionDic)
          {
-            IXmlSerializable ixs = item.Value;
-            ixs.WriteXml(writer);
+            item.Value.WriteXml(writer);
          }
          writer.WriteEndElement();
 
@@ -836,8 +834,7 @@ namespace SmartAssignment
          writer.WriteAttributeString("count", candidateDic.Count.ToString());
          foreach (KeyValuePair<int, Candidate> item in candidateDic)
          {
-            IXmlSerializable ixs = item.Value;
-            ixs.WriteXml(writer);
+            item.Value.WriteXml(writer);
          }
          writer.WriteEndElement();
 
