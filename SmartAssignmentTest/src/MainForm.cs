@@ -98,7 +98,7 @@ namespace SmartAssignmentTest
         private void updateTitle()
         {
             StringBuilder sb = new StringBuilder("Smart Assignment");
-            // FilePath holds "" rather than null for an unsaved project; Form1_Load and
+            // FilePath holds "" rather than null for an unsaved project; MainForm_Load and
             // CloseCurrentFile both keep that rule.
             if (FilePath == "")
             {
@@ -161,7 +161,7 @@ namespace SmartAssignmentTest
             return true;
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void MainForm_Load(object sender, EventArgs e)
         {
             // The model is created here rather than in the constructor, so assignment is null
             // until the form has loaded.
@@ -576,17 +576,17 @@ namespace SmartAssignmentTest
                 // and score cells.
                 int[][] assignmentId = assignment.GetAssignment();
                 lvAssignment.Items.Clear();
-                int candIndex;
+                int candId;
                 String candName;
-                int posIndex;
+                int posId;
                 String posName, conformityStr, weightedConformityStr;
 
                 foreach (int[] ids in assignmentId)
                 {
-                    candIndex = ids[0];
-                    candName = assignment.GetCandidateName(candIndex);
-                    posIndex = ids[1];
-                    if (posIndex == -1)
+                    candId = ids[0];
+                    candName = assignment.GetCandidateName(candId);
+                    posId = ids[1];
+                    if (posId == -1)
                     {
                         posName = "";
                         conformityStr = "";
@@ -594,12 +594,12 @@ namespace SmartAssignmentTest
                     }
                     else
                     {
-                        posName = assignment.GetPositionName(posIndex);
+                        posName = assignment.GetPositionName(posId);
                         // Both cells come from the same pair; the final argument picks the plain
                         // (false) or weighted (true) score, and "p" shows it as a percent, so 0.85
                         // appears as "85.00 %" under an en-US culture.
-                        conformityStr = assignment.GetConformity(candIndex, posIndex, false).ToString("p");
-                        weightedConformityStr = assignment.GetConformity(candIndex, posIndex, true).ToString("p");
+                        conformityStr = assignment.GetConformity(candId, posId, false).ToString("p");
+                        weightedConformityStr = assignment.GetConformity(candId, posId, true).ToString("p");
                     }
 
                     ListViewItem item = new ListViewItem(candName);
